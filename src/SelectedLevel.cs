@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SelectedLevel : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+    }
+
+    public void SelectedLevelColor()
+    {
+
+
+    }
+}

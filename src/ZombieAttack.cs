@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ZombieAttack : MonoBehaviour
+{
+    public GameObject Target;
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+    }
+}
