@@ -1,0 +1,23 @@
+using System.Linq;
+using UnityEngine;
+
+// Starts the game as the host does, and finds a script in the current scene.
+static class Play
+{
+    public static MainMenue Menu()
+    {
+        Host.Start();
+        return Find<MainMenue>();
+    }
+
+    public static ExtraWork Level(int level)
+    {
+        Host.Start();
+        Host.Do("LevelsFunc " + level);
+        Host.Do("PlayFunc StorePanelPlay");
+        Host.Do("wait 0.2");
+        return Find<ExtraWork>();
+    }
+
+    public static T Find<T>() => PlayerLoop.scene.Select(o => o.GetComponent<T>()).First(c => c != null);
+}
