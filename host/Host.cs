@@ -76,13 +76,16 @@ public static class Host
     public static string Screen()
     {
         StringBuilder screen = new StringBuilder();
-        foreach (GameObject o in PlayerLoop.scene.Where(o => o.activeInHierarchy))
+        void Show(Transform parent, string indent)
         {
-            int depth = 0;
-            for (Transform parent = o.transform.parent; parent != null; parent = parent.parent) depth++;
-            string shown = string.Join(", ", o.GetComponents<Component>().Select(Shown).Where(s => s != null));
-            screen.AppendLine(new string(' ', 2 * depth) + o.name + (shown == "" ? "" : ": " + shown));
+            foreach (GameObject o in PlayerLoop.scene.Where(o => o.transform.parent == parent && o.activeSelf))
+            {
+                string shown = string.Join(", ", o.GetComponents<Component>().Select(Shown).Where(s => s != null));
+                screen.AppendLine(indent + o.name + (shown == "" ? "" : ": " + shown));
+                Show(o.transform, indent + "  ");
+            }
         }
+        Show(null, "");
         return screen.ToString();
     }
 
