@@ -270,6 +270,7 @@ public class MainMenue : MonoBehaviour
         else if (Index == "InAppBack" && LevelManagerPanel.activeSelf)
         {
             InAppPanel.SetActive(false);
+            InappBackBool = false;
         }
         else if (Index == "StorePanelBack")
         {

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -17,6 +19,17 @@ static class Play
         Host.Do("PlayFunc StorePanelPlay");
         Host.Do("wait 0.2");
         return Find<ExtraWork>();
+    }
+
+    // What the game writes on the console while the host takes these lines.
+    public static string Said(params string[] lines)
+    {
+        TextWriter console = Console.Out;
+        StringWriter said = new StringWriter();
+        Console.SetOut(said);
+        try { foreach (string line in lines) Host.Do(line); }
+        finally { Console.SetOut(console); }
+        return said.ToString();
     }
 
     public static T Find<T>() => PlayerLoop.scene.Select(o => o.GetComponent<T>()).First(c => c != null);
