@@ -135,7 +135,7 @@ public static class Host
         menu.LevelLocks = Enumerable.Range(0, 21).Select(i => Add("LevelLock " + i, menu.LevelManagerPanel)).ToArray();
         menu.PlayButton = Add("PlayButton", menu.LevelManagerPanel);
 
-        menu.WeaponsArray = Weapons.Select((name, i) => Add<WeaponsRotation>(name, menu.StorePanel).gameObject).ToArray();
+        menu.WeaponsArray = Weapons.Select(name => Add<WeaponsRotation>(name, menu.StorePanel).gameObject).ToArray();
         foreach (GameObject weapon in menu.WeaponsArray.Skip(1)) weapon.SetActive(false);
         menu.AllWeapons = menu.WeaponsArray;
         menu.Lock = menu.WeaponsArray.Select(weapon => Add("Lock", weapon)).ToArray();

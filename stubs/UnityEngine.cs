@@ -60,7 +60,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static KeyCode down;
-        public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && key == down;
+        public static bool GetKeyDown(KeyCode key) => key == down;
     }
 
     // Kept in memory for the run.
