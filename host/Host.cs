@@ -26,9 +26,10 @@ public static class Host
         }
     }
 
-    // The build settings (0 the menu, 1 the level), then the menu's first frame.
+    // The build settings (0 the menu, 1 the level), then the menu's first frame. PlayerPrefs are kept in memory: each start is a first launch.
     public static void Start()
     {
+        PlayerPrefs.DeleteAll();
         SceneManager.scenes = new Action[] { Menu, Level };
         Application.isPlaying = true;
         SceneManager.LoadScene(0);

@@ -50,7 +50,7 @@ public class MainMenue : MonoBehaviour
 
     void Start()
     {
-        ResetFunc();
+        if (!PlayerPrefs.HasKey("PlayerCoins")) ResetFunc();
         delayInUnityRewarded = PlayerPrefs.GetFloat("DelayTime");
         Time.timeScale = 1;
         DefaulPlayerWeapon();

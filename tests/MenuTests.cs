@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests
@@ -108,6 +109,11 @@ public class MenuTests
         Assert.True(menu.DonotEnoughCoinsPanel.activeSelf);
         Assert.Equal(50, menu.Coins);
         Assert.True(menu.Lock[2].activeSelf);
+        SceneManager.LoadScene(0);
+        PlayerLoop.Frame(Host.FrameSeconds);
+        menu = Play.Find<MainMenue>();
+        Assert.All(menu.CoinsText, text => Assert.Equal("50", text.text));
+        Assert.True(menu.WeaponsArray[1].GetComponent<WeaponsRotation>().Buy);
     }
 
     [Fact]
