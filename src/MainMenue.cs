@@ -840,7 +840,8 @@ public class MainMenue : MonoBehaviour
                     a++;
                     PlayerPrefs.SetInt("CountUnityVideo", a);
                     AdsManager.Instance.ShowUnityAdd();
-                    PlayerPrefs.SetInt("PlayerCoins", PlayerPrefs.GetInt("PlayerCoins") + Coins);
+                    Coins += 100;
+                    CoinsTextFunc();
                 }
                 else
                 {

@@ -217,6 +217,8 @@ public class MenuTests
         string said = Play.Said("ShowUnityVideoAsRewarded", "ShowUnityVideoAsRewarded", "ShowUnityVideoAsRewarded", "ShowUnityVideoAsRewarded");
         Assert.Equal(3, said.Split("Ad: Unity Ads rewarded video").Length - 1);
         Assert.Equal(3, PlayerPrefs.GetInt("CountUnityVideo"));
+        Assert.All(menu.CoinsText, text => Assert.Equal("500", text.text));
+        Assert.Equal(500, PlayerPrefs.GetInt("PlayerCoins"));
         Assert.False(menu.NetworkError.activeSelf);
         Host.Do("ShowUnityVideoAsRewarded");
         Assert.True(menu.NetworkError.activeSelf);
