@@ -4,9 +4,9 @@ using UnityEngine.SceneManagement;
 public class CarMovement : MonoBehaviour
 {
 	public GameObject[] Waypoints;
-	int i;
+	int waypoint;
 	public float speed=0.5f;
-	bool movement=true;
+	bool forward=true;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,32 +14,32 @@ public class CarMovement : MonoBehaviour
 
 	// Update is called once per frame
 	void Update () {
-		if(i<Waypoints.Length)
+		if(waypoint<Waypoints.Length)
 		{
-		transform.position=Vector3.MoveTowards(transform.position,Waypoints[i].transform.position,speed);
-		transform.LookAt(Waypoints[i].transform.position);
-		if(Vector3.Distance(transform.position,Waypoints[i].transform.position)<1f)
+		transform.position=Vector3.MoveTowards(transform.position,Waypoints[waypoint].transform.position,speed);
+		transform.LookAt(Waypoints[waypoint].transform.position);
+		if(Vector3.Distance(transform.position,Waypoints[waypoint].transform.position)<1f)
 		{
-			if(movement){
+			if(forward){
 
-			i++;
+			waypoint++;
 			}
 
-			if(!movement)
+			if(!forward)
 			{
-				i--;
+				waypoint--;
 			}
 
-		if(i>=Waypoints.Length)
+		if(waypoint>=Waypoints.Length)
 		{
-			movement=false;
-			i=Waypoints.Length-1;
+			forward=false;
+			waypoint=Waypoints.Length-1;
 		}
 			
-		if(i<=0)
+		if(waypoint<=0)
 			{
-				movement=true;
-				i=0;
+				forward=true;
+				waypoint=0;
 			}
 
 
