@@ -649,13 +649,9 @@ public class MainMenue : MonoBehaviour
 
         foreach (GameObject item in EquipeButtons)
         {
-            Color Colorstore = item.GetComponent<Button>().image.color;
-            Colorstore = new Color(255, 255, 255);
-            item.GetComponent<Button>().image.color = Colorstore;
+            item.GetComponent<Button>().image.color = new Color(255, 255, 255);
         }
-        Color ColorstoreSelected = EquipeButtons[Index].GetComponent<Button>().image.color;
-        ColorstoreSelected = new Color(0, 255, 0);
-        EquipeButtons[Index].GetComponent<Button>().image.color = ColorstoreSelected;
+        EquipeButtons[Index].GetComponent<Button>().image.color = new Color(0, 255, 0);
 
 
         PlayerPrefs.SetString("CurrentWeapon", AllWeapons[Index].gameObject.name);
@@ -836,9 +832,7 @@ public class MainMenue : MonoBehaviour
             {
                 if (Advertisement.IsReady())
                 {
-                    int a = PlayerPrefs.GetInt("CountUnityVideo");
-                    a++;
-                    PlayerPrefs.SetInt("CountUnityVideo", a);
+                    PlayerPrefs.SetInt("CountUnityVideo", PlayerPrefs.GetInt("CountUnityVideo") + 1);
                     AdsManager.Instance.ShowUnityAdd();
                     Coins += 100;
                     CoinsTextFunc();
