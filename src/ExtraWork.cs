@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class ExtraWork : MonoBehaviour {
-	int i;
 	public FPSPlayer FPSPlayerInstance;
 	public GameObject[] AllLevels;
 	public GameObject[] PlayerPositions;
